@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
-using Microsoft.VisualC;
 using VidLib;
 
 
@@ -227,7 +226,7 @@ internal partial class Module1
   {
     CDynDialogEx* cdynDialogExPtr = *dlg;
     if (cdynDialogExPtr != null)
-      fdo((ulong) cdynDialogExPtr, 2);
+      fdo((CDialog*) cdynDialogExPtr, 2);
     return dbv(dlg, timeout, 0L);
   }
 
