@@ -1,7 +1,6 @@
 // Stand-in for the Win32 API (user32, gdi32, kernel32, strsafe): window records, fonts, the process
 // priority class and a message box on standard output, with the members that Module1 calls.
 using System;
-using System.Runtime.InteropServices;
 
 internal unsafe struct HWND__
 {
@@ -92,6 +91,6 @@ internal partial class Module1
     while (length < cchMax && psz[length] != '\0')
       length++;
     *pcchLength = length < cchMax ? length : 0UL;
-    return length < cchMax ? 0 : InvalidArgument;
+    return length < cchMax ? 0 : unchecked((int) 0x80070057);
   }
 }
