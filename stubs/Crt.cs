@@ -112,9 +112,9 @@ internal partial class Module1
         continue;
       }
       c = vchar(format, ++i, wide);
-      if (c == '%')
+      if ("diuxcs".IndexOf(c) < 0)
       {
-        text.Append(c);
+        text.Append(c == '%' ? "%" : "%" + c);
         continue;
       }
       long slot = *(long*) argptr;
@@ -139,9 +139,6 @@ internal partial class Module1
             text.Append("(null)");
           for (int j = 0; slot != 0L && vchar((void*) slot, j, wide) != '\0'; j++)
             text.Append(vchar((void*) slot, j, wide));
-          break;
-        default:
-          text.Append('%').Append(c);
           break;
       }
     }

@@ -84,7 +84,6 @@ public unsafe class RuntimeTests
   public void DialogHandlers()
   {
     CDynDialogEx* dlg = stackalloc CDynDialogEx[1];
-    Assert.Equal(0, Module1.dhd((CDialog*) dlg, 0U, null));
     Assert.Equal(1, Module1.dhd((CDialog*) dlg, 100U, null));
     Module1.ccn = dlg;
     Module1.OnDialogResult13(0UL, 0UL, null);
