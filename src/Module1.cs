@@ -35,15 +35,15 @@ internal partial class Module1
   internal static unsafe void cvm(ho* a) => cwl((hs*) a);
 
   /// <summary>
-  /// Each call flips aaz. The first call (aaz false) passes ~0, which is 0xFFFFFFFF, to
-  /// SetPriorityClass, and the next call passes 0. The two values then keep alternating.
+  /// Each call flips aaz. The first call (aaz false) raises the process to HIGH_PRIORITY_CLASS
+  /// (0x80), and the next call puts it back to NORMAL_PRIORITY_CLASS (0x20).
   /// </summary>
   internal static unsafe void cwd(ulong hparam, ulong lparam, CDynDialogItemEx* cdl)
   {
     int priorityClass = 0;
     if (!aaz)
       priorityClass = ~priorityClass;
-    SetPriorityClass(GetCurrentProcess(), (uint) priorityClass);
+    SetPriorityClass(GetCurrentProcess(), (uint) ((priorityClass & 0x60) + 0x20));
     aaz = !aaz;
   }
 

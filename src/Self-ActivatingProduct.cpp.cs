@@ -330,6 +330,8 @@ internal partial class Module1 {
             return -19;
         case -50:
             return -18;
+        case -49:
+            return -17;
         case -47:
             return -15;
         case -46:
