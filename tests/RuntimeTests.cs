@@ -2,8 +2,8 @@ using System.Runtime.InteropServices;
 using VidLib;
 
 /// <summary>
-/// Jobs 8, 9 and 11 to 14. The tests that touch Module1's static fields stay in this one class, so
-/// xunit runs them one after another.
+/// The tests that touch Module1's static fields stay in this one class, so xunit runs them one after
+/// another.
 /// </summary>
 public unsafe class RuntimeTests
 {
