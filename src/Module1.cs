@@ -51,7 +51,7 @@ internal partial class Module1
   internal static unsafe bool cwj(ck* b, ck* a) => cwp((cf*) b, (cf*) a);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool cwp(cf* a, cf* b) => (byte) (cxt(a, b) ? 0 : 1) != (byte) 0;
+  internal static unsafe bool cwp(cf* a, cf* b) => !cxt(a, b);
 
   /// <summary>
   /// Passes 0, so the record is destroyed but its storage is kept.
@@ -104,7 +104,7 @@ internal partial class Module1
   internal static unsafe int czg(hv* a, hv* b) => memcmp((void*) a, (void*) b, 16UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool czh(hv* a, hv* b) => (byte) ((memcmp((void*) a, (void*) b, 16UL) < 0 ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool czh(hv* a, hv* b) => memcmp((void*) a, (void*) b, 16UL) < 0;
 
   /// <summary>
   /// Returns the middle of three 16-byte records ordered by memcmp. For example, with a&lt;b&lt;c
@@ -118,7 +118,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool czj(ia* c, hv* a, hv* b) => (byte) (czk(c, a, b) < 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool czj(ia* c, hv* a, hv* b) => czk(c, a, b) < 0;
 
   /// <summary>
   /// This is the same median-of-three as above, but ordered by the comparison object e instead of
@@ -132,10 +132,10 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool czs(hv* a, hv* b) => (byte) ((memcmp((void*) a, (void*) b, 16UL) == 0 ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool czs(hv* a, hv* b) => memcmp((void*) a, (void*) b, 16UL) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool czt(ia* c, hv* a, hv* b) => (byte) (czk(c, a, b) == 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool czt(ia* c, hv* a, hv* b) => czk(c, a, b) == 0;
 
   /// <summary>
   /// This two-pointer delete does nothing. Construction rollbacks that call it leave the storage to
@@ -293,7 +293,7 @@ internal partial class Module1
   internal static unsafe int dgn(jc* a, jc* b) => memcmp((void*) a, (void*) b, 16UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dgo(jc* a, jc* b) => (byte) ((memcmp((void*) a, (void*) b, 16UL) < 0 ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dgo(jc* a, jc* b) => memcmp((void*) a, (void*) b, 16UL) < 0;
 
   internal static unsafe jc* dgp(jc* a, jc* b, jc* c)
   {
@@ -303,7 +303,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dgq(jh* c, jc* a, jc* b) => (byte) (dgr(c, a, b) < 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dgq(jh* c, jc* a, jc* b) => dgr(c, a, b) < 0;
 
   internal static unsafe jc* dgs(jh* e, jc* a, jc* b, jc* c)
   {
@@ -313,10 +313,10 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dgz(jc* a, jc* b) => (byte) ((memcmp((void*) a, (void*) b, 16UL) == 0 ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dgz(jc* a, jc* b) => memcmp((void*) a, (void*) b, 16UL) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dha(jh* c, jc* a, jc* b) => (byte) (dgr(c, a, b) == 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dha(jh* c, jc* a, jc* b) => dgr(c, a, b) == 0;
 
   /// <summary>
   /// The template id is cut to 16 bits to form a resource name. For example, 0x10001 would load
@@ -472,7 +472,7 @@ internal partial class Module1
   internal static unsafe int dom(jx* a, jx* b) => memcmp((void*) a, (void*) b, 16UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool don(jx* a, jx* b) => (byte) ((memcmp((void*) a, (void*) b, 16UL) < 0 ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool don(jx* a, jx* b) => memcmp((void*) a, (void*) b, 16UL) < 0;
 
   internal static unsafe jx* doo(jx* a, jx* b, jx* c)
   {
@@ -482,7 +482,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dop(kg* c, jx* a, jx* b) => (byte) (doq(c, a, b) < 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dop(kg* c, jx* a, jx* b) => doq(c, a, b) < 0;
 
   internal static unsafe jx* dor(kg* e, jx* a, jx* b, jx* c)
   {
@@ -494,7 +494,7 @@ internal partial class Module1
   internal static unsafe int dos(ka* a, ka* b) => memcmp((void*) a, (void*) b, 16UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dot(ka* a, ka* b) => (byte) ((memcmp((void*) a, (void*) b, 16UL) < 0 ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dot(ka* a, ka* b) => memcmp((void*) a, (void*) b, 16UL) < 0;
 
   internal static unsafe ka* dou(ka* a, ka* b, ka* c)
   {
@@ -504,7 +504,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dov(ki* c, ka* a, ka* b) => (byte) (dow(c, a, b) < 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dov(ki* c, ka* a, ka* b) => dow(c, a, b) < 0;
 
   internal static unsafe ka* dox(ki* e, ka* a, ka* b, ka* c)
   {
@@ -514,16 +514,16 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dpk(jx* a, jx* b) => (byte) ((memcmp((void*) a, (void*) b, 16UL) == 0 ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dpk(jx* a, jx* b) => memcmp((void*) a, (void*) b, 16UL) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dpl(kg* c, jx* a, jx* b) => (byte) (doq(c, a, b) == 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dpl(kg* c, jx* a, jx* b) => doq(c, a, b) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dpm(ka* a, ka* b) => (byte) ((memcmp((void*) a, (void*) b, 16UL) == 0 ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dpm(ka* a, ka* b) => memcmp((void*) a, (void*) b, 16UL) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dpn(ki* c, ka* a, ka* b) => (byte) (dow(c, a, b) == 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dpn(ki* c, ka* a, ka* b) => dow(c, a, b) == 0;
 
   internal static unsafe ck** dqr(dm* e, ck** a, ck** b, ck** c)
   {
@@ -538,10 +538,10 @@ internal partial class Module1
   internal static unsafe int dqs(dm* c, ck** a, ck** b) => memcmp((void*) *a, (void*) *b, 48UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dqt(dm* c, ck** a, ck** b) => (byte) (dqs(c, a, b) < 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dqt(dm* c, ck** a, ck** b) => dqs(c, a, b) < 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dqx(ck* a, ck* b) => (byte) ((memcmp((void*) a, (void*) b, 48UL) == 0 ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dqx(ck* a, ck* b) => memcmp((void*) a, (void*) b, 48UL) == 0;
 
   internal static unsafe int dqz(ck* a, ck* b) => memcmp((void*) a, (void*) b, 48UL);
 
@@ -553,10 +553,10 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dre(dn* c, ck** a, ck** b) => (byte) (drl(*(dd**) c, *a, *b) < 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dre(dn* c, ck** a, ck** b) => drl(*(dd**) c, *a, *b) < 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool drj(dd* c, ck* a, ck* b) => (byte) (drl(c, a, b) == 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool drj(dd* c, ck* a, ck* b) => drl(c, a, b) == 0;
 
   internal static unsafe void drr(ck* pointer)
   {
@@ -662,10 +662,10 @@ internal partial class Module1
   /// This is the negation of dtk, so it is true when the two strings differ.
   /// </summary>
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dth(std.bv* _Left, sbyte* _Right) => (byte) ((!dtk(_Left, _Right) ? 1 : 0) != 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dth(std.bv* _Left, sbyte* _Right) => !dtk(_Left, _Right);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dtk(std.bv* _Left, sbyte* _Right) => (byte) (dtr(_Left, _Right) == 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dtk(std.bv* _Left, sbyte* _Right) => dtr(_Left, _Right) == 0;
 
   internal static unsafe void dtn(NetInterface* pointer) => dtp(pointer, 0U);
 
@@ -771,7 +771,7 @@ internal partial class Module1
   internal static unsafe void dvl(NP16License.ApplicationCode* a) => fcq((ATL.bu*) a);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dvx(ATL.bu* str1, ATL.bu* str2) => (byte) (feb(str1, fco((ATL.bw*) str2)) == 0 ? 1 : 0) != (byte) 0;
+  internal static unsafe bool dvx(ATL.bu* str1, ATL.bu* str2) => feb(str1, fco((ATL.bw*) str2)) == 0;
 
   /// <summary>
   /// Only the pointer slot is cleared. The NpLicenseSystem it referred to is left as it is.
