@@ -77,7 +77,7 @@ internal partial class Module1
     finally
     {
       if (!flag)
-        delete((void*) pair, (void*) pointer);
+        delete(pair, pointer);
     }
   }
 
@@ -89,22 +89,22 @@ internal partial class Module1
   {
     cxq(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
   internal static unsafe void* cys(ht.Pair* a, uint b)
   {
     cyt(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
-  internal static unsafe int czg(hv* a, hv* b) => memcmp((void*) a, (void*) b, 16UL);
+  internal static unsafe int czg(hv* a, hv* b) => memcmp(a, b, 16UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool czh(hv* a, hv* b) => memcmp((void*) a, (void*) b, 16UL) < 0;
+  internal static unsafe bool czh(hv* a, hv* b) => memcmp(a, b, 16UL) < 0;
 
   /// <summary>
   /// Returns the middle of three 16-byte records ordered by memcmp. For example, with a&lt;b&lt;c
@@ -132,7 +132,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool czs(hv* a, hv* b) => memcmp((void*) a, (void*) b, 16UL) == 0;
+  internal static unsafe bool czs(hv* a, hv* b) => memcmp(a, b, 16UL) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool czt(ia* c, hv* a, hv* b) => czk(c, a, b) == 0;
@@ -145,7 +145,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe int dac(CFont* a, tagLOGFONTW* lpLogFont) => fby((CGdiObject*) a, (void*) CreateFontIndirectW(lpLogFont));
+  internal static unsafe int dac(CFont* a, tagLOGFONTW* lpLogFont) => fby((CGdiObject*) a, CreateFontIndirectW(lpLogFont));
 
   internal static unsafe void dah(CObject* a, CArchive* ar)
   {
@@ -177,7 +177,7 @@ internal partial class Module1
   {
     // Copying a record onto itself is skipped, so daw never runs with source and destination the
     // same.
-    if ((long) s == (long) a)
+    if (s == a)
       return a;
     daw((cf*) a, (cf*) s);
     return a;
@@ -191,8 +191,8 @@ internal partial class Module1
   {
     dbg(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
   internal static unsafe AFX_MSGMAP* dbj(CDynDialogEx* a) => dbk();
@@ -214,7 +214,7 @@ internal partial class Module1
     finally
     {
       if (!flag)
-        ___CxxCallUnwindDelDtor((delegate*<void*, void>) &day, (void*) thread);
+        ___CxxCallUnwindDelDtor(&day, thread);
     }
     return (CObject*) result;
   }
@@ -270,7 +270,7 @@ internal partial class Module1
     finally
     {
       if (!flag)
-        delete((void*) pair, (void*) pointer);
+        delete(pair, pointer);
     }
   }
 
@@ -278,22 +278,22 @@ internal partial class Module1
   {
     det(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
   internal static unsafe void* dgb(je.Pair* a, uint b)
   {
     deq(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
-  internal static unsafe int dgn(jc* a, jc* b) => memcmp((void*) a, (void*) b, 16UL);
+  internal static unsafe int dgn(jc* a, jc* b) => memcmp(a, b, 16UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dgo(jc* a, jc* b) => memcmp((void*) a, (void*) b, 16UL) < 0;
+  internal static unsafe bool dgo(jc* a, jc* b) => memcmp(a, b, 16UL) < 0;
 
   internal static unsafe jc* dgp(jc* a, jc* b, jc* c)
   {
@@ -313,7 +313,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dgz(jc* a, jc* b) => memcmp((void*) a, (void*) b, 16UL) == 0;
+  internal static unsafe bool dgz(jc* a, jc* b) => memcmp(a, b, 16UL) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool dha(jh* c, jc* a, jc* b) => dgr(c, a, b) == 0;
@@ -355,7 +355,7 @@ internal partial class Module1
     byte nPitchAndFamily,
     char* lpszFacename)
   {
-    return fby((CGdiObject*) a, (void*) CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, (uint) bItalic, (uint) bUnderline, (uint) cStrikeOut, (uint) nCharSet, (uint) nOutPrecision, (uint) nClipPrecision, (uint) nQuality, (uint) nPitchAndFamily, lpszFacename));
+    return fby((CGdiObject*) a, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, (uint) bItalic, (uint) bUnderline, (uint) cStrikeOut, (uint) nCharSet, (uint) nOutPrecision, (uint) nClipPrecision, (uint) nQuality, (uint) nPitchAndFamily, lpszFacename));
   }
 
   internal static int AfxCrtErrorCheck(int error)
@@ -416,7 +416,7 @@ internal partial class Module1
     finally
     {
       if (!flag)
-        delete((void*) pair, (void*) pointer);
+        delete(pair, pointer);
     }
   }
 
@@ -433,7 +433,7 @@ internal partial class Module1
     finally
     {
       if (!flag)
-        delete((void*) pair, (void*) pointer);
+        delete(pair, pointer);
     }
   }
 
@@ -441,38 +441,38 @@ internal partial class Module1
   {
     dlh(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
   internal static unsafe void* dnl(ka* a, uint b)
   {
     dlk(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
   internal static unsafe void* dnm(ju.Pair* a, uint b)
   {
     dlb(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
   internal static unsafe void* dnn(jv.Pair* a, uint b)
   {
     dle(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
-  internal static unsafe int dom(jx* a, jx* b) => memcmp((void*) a, (void*) b, 16UL);
+  internal static unsafe int dom(jx* a, jx* b) => memcmp(a, b, 16UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool don(jx* a, jx* b) => memcmp((void*) a, (void*) b, 16UL) < 0;
+  internal static unsafe bool don(jx* a, jx* b) => memcmp(a, b, 16UL) < 0;
 
   internal static unsafe jx* doo(jx* a, jx* b, jx* c)
   {
@@ -491,10 +491,10 @@ internal partial class Module1
     return dop(e, a, c) ? a : (dop(e, b, c) ? c : b);
   }
 
-  internal static unsafe int dos(ka* a, ka* b) => memcmp((void*) a, (void*) b, 16UL);
+  internal static unsafe int dos(ka* a, ka* b) => memcmp(a, b, 16UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dot(ka* a, ka* b) => memcmp((void*) a, (void*) b, 16UL) < 0;
+  internal static unsafe bool dot(ka* a, ka* b) => memcmp(a, b, 16UL) < 0;
 
   internal static unsafe ka* dou(ka* a, ka* b, ka* c)
   {
@@ -514,13 +514,13 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dpk(jx* a, jx* b) => memcmp((void*) a, (void*) b, 16UL) == 0;
+  internal static unsafe bool dpk(jx* a, jx* b) => memcmp(a, b, 16UL) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool dpl(kg* c, jx* a, jx* b) => doq(c, a, b) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dpm(ka* a, ka* b) => memcmp((void*) a, (void*) b, 16UL) == 0;
+  internal static unsafe bool dpm(ka* a, ka* b) => memcmp(a, b, 16UL) == 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool dpn(ki* c, ka* a, ka* b) => dow(c, a, b) == 0;
@@ -535,15 +535,15 @@ internal partial class Module1
   /// <summary>
   /// Compares the 48-byte records the two slots point to, not the pointer values.
   /// </summary>
-  internal static unsafe int dqs(dm* c, ck** a, ck** b) => memcmp((void*) *a, (void*) *b, 48UL);
+  internal static unsafe int dqs(dm* c, ck** a, ck** b) => memcmp(*a, *b, 48UL);
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool dqt(dm* c, ck** a, ck** b) => dqs(c, a, b) < 0;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dqx(ck* a, ck* b) => memcmp((void*) a, (void*) b, 48UL) == 0;
+  internal static unsafe bool dqx(ck* a, ck* b) => memcmp(a, b, 48UL) == 0;
 
-  internal static unsafe int dqz(ck* a, ck* b) => memcmp((void*) a, (void*) b, 48UL);
+  internal static unsafe int dqz(ck* a, ck* b) => memcmp(a, b, 48UL);
 
   internal static unsafe ck** drd(dn* e, ck** a, ck** b, ck** c)
   {
@@ -571,7 +571,7 @@ internal partial class Module1
     finally
     {
       if (!flag)
-        delete((void*) ptr, (void*) pointer);
+        delete(ptr, pointer);
     }
   }
 
@@ -682,7 +682,7 @@ internal partial class Module1
     finally
     {
       if (!flag)
-        delete((void*) netInterface, (void*) pointer);
+        delete(netInterface, pointer);
     }
   }
 
@@ -690,8 +690,8 @@ internal partial class Module1
   {
     dsw(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
   internal static unsafe void dtw(sbyte* pointer)
@@ -706,7 +706,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe ci* dua(ci* a, ci* s)
   {
-    if ((long) s == (long) a)
+    if (s == a)
       return a;
     dtz((cd*) a, (cd*) s);
     return a;
@@ -715,7 +715,7 @@ internal partial class Module1
   /// <summary>
   /// _N counts wide characters, so 5 characters move 10 bytes. Overlapping ranges are allowed here.
   /// </summary>
-  internal static unsafe char* wmemmove(char* _S1, char* _S2, ulong _N) => (char*) memmove((void*) _S1, (void*) _S2, _N * 2UL);
+  internal static unsafe char* wmemmove(char* _S1, char* _S2, ulong _N) => (char*) memmove(_S1, _S2, _N * 2UL);
 
   internal static unsafe char* dub(char* _First1, char* _First2, ulong _Count) => wmemmove(_First1, _First2, _Count);
 
@@ -730,7 +730,7 @@ internal partial class Module1
   /// <summary>
   /// This is the same byte scaling as wmemmove, but memcpy does not allow the ranges to overlap.
   /// </summary>
-  internal static unsafe char* wmemcpy(char* _S1, char* _S2, ulong _N) => (char*) memcpy((void*) _S1, (void*) _S2, _N * 2UL);
+  internal static unsafe char* wmemcpy(char* _S1, char* _S2, ulong _N) => (char*) memcpy(_S1, _S2, _N * 2UL);
 
   internal static unsafe char* duk(char* _First1, char* _First2, ulong _Count) => wmemcpy(_First1, _First2, _Count);
 
@@ -740,7 +740,7 @@ internal partial class Module1
 
   internal static unsafe sbyte* dut(std.bz* a, ulong _Count) => dus(_Count, 0L);
 
-  internal static unsafe sbyte* dux(sbyte* _First1, sbyte* _First2, ulong _Count) => (sbyte*) memcpy((void*) _First1, (void*) _First2, _Count);
+  internal static unsafe sbyte* dux(sbyte* _First1, sbyte* _First2, ulong _Count) => (sbyte*) memcpy(_First1, _First2, _Count);
 
   /// <summary>
   /// The length comes from strlen, so _Ptr must be null-terminated.
@@ -803,13 +803,13 @@ internal partial class Module1
   {
     dvl(a);
     if ((b & 1U) != 0U)
-      delete((void*) a);
-    return (void*) a;
+      delete(a);
+    return a;
   }
 
   /// <summary>
   /// Compares the 8 bytes of the pointers themselves. The order follows the byte layout of the
   /// addresses, not the records.
   /// </summary>
-  internal static unsafe int dzy(NpLicenseSystem** a, NpLicenseSystem** b) => memcmp((void*) a, (void*) b, 8UL);
+  internal static unsafe int dzy(NpLicenseSystem** a, NpLicenseSystem** b) => memcmp(a, b, 8UL);
 }

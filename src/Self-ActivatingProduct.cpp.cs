@@ -9,7 +9,7 @@ internal partial class Module1 {
     internal static unsafe bool IsLessSystem(NpLicenseSystem** left, NpLicenseSystem** right) {
         // Compares the 8 bytes of the stored pointer, so the order follows the addresses' memory
         // bytes, not anything in the pointed-to system.
-        return memcmp((void*)left, (void*)right, 8ul) < 0;
+        return memcmp(left, right, 8ul) < 0;
     }
     /// <summary>
     /// Median of three by the same byte order. It returns one of the three argument pointers, never
@@ -49,11 +49,11 @@ internal partial class Module1 {
         return IsLessSystemBy(compare, middle, last) ? last : middle;
     }
     internal static unsafe int CompareApplicationCode(NP16License.ApplicationCode* left, NP16License.ApplicationCode* right) {
-        return memcmp((void*)left, (void*)right, 16ul);
+        return memcmp(left, right, 16ul);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsLessApplicationCode(NP16License.ApplicationCode* left, NP16License.ApplicationCode* right) {
-        return memcmp((void*)left, (void*)right, 16ul) < 0;
+        return memcmp(left, right, 16ul) < 0;
     }
     internal static unsafe NP16License.ApplicationCode* MedianApplicationCode(NP16License.ApplicationCode* first, NP16License.ApplicationCode* middle, NP16License.ApplicationCode* last) {
         if (IsLessApplicationCode(first, middle)) {
@@ -85,7 +85,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualSystem(NpLicenseSystem** left, NpLicenseSystem** right) {
-        return memcmp((void*)left, (void*)right, 8ul) == 0;
+        return memcmp(left, right, 8ul) == 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualSystemBy(VidLib.mp* compare, NpLicenseSystem** left, NpLicenseSystem** right) {
@@ -93,7 +93,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualApplicationCode(NP16License.ApplicationCode* left, NP16License.ApplicationCode* right) {
-        return memcmp((void*)left, (void*)right, 16ul) == 0;
+        return memcmp(left, right, 16ul) == 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualApplicationCodeBy(VidLib.mr* compare, NP16License.ApplicationCode* left, NP16License.ApplicationCode* right) {
@@ -149,16 +149,16 @@ internal partial class Module1 {
     internal static unsafe void* DestroyAndMaybeFree(ATL.bu* target, uint flags) {
         fcq(target);
         if ((flags & 1u) != 0u) {
-            delete((void*)target);
+            delete(target);
         }
-        return (void*)target;
+        return target;
     }
     internal static unsafe int CompareLicensePointer(IP5License** left, IP5License** right) {
-        return memcmp((void*)left, (void*)right, 8ul);
+        return memcmp(left, right, 8ul);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsLessLicensePointer(IP5License** left, IP5License** right) {
-        return memcmp((void*)left, (void*)right, 8ul) < 0;
+        return memcmp(left, right, 8ul) < 0;
     }
     internal static unsafe IP5License** MedianLicensePointer(IP5License** first, IP5License** middle, IP5License** last) {
         if (IsLessLicensePointer(first, middle)) {
@@ -189,11 +189,11 @@ internal partial class Module1 {
         return IsLessLicensePointerBy(compare, middle, last) ? last : middle;
     }
     internal static unsafe int CompareStringHandle(ATL.bu* left, ATL.bu* right) {
-        return memcmp((void*)left, (void*)right, 8ul);
+        return memcmp(left, right, 8ul);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsLessStringHandle(ATL.bu* left, ATL.bu* right) {
-        return memcmp((void*)left, (void*)right, 8ul) < 0;
+        return memcmp(left, right, 8ul) < 0;
     }
     internal static unsafe ATL.bu* MedianStringHandle(ATL.bu* first, ATL.bu* middle, ATL.bu* last) {
         if (IsLessStringHandle(first, middle)) {
@@ -225,7 +225,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualLicensePointer(IP5License** left, IP5License** right) {
-        return memcmp((void*)left, (void*)right, 8ul) == 0;
+        return memcmp(left, right, 8ul) == 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualLicensePointerBy(VidLib.nm* compare, IP5License** left, IP5License** right) {
@@ -233,7 +233,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualStringHandle(ATL.bu* left, ATL.bu* right) {
-        return memcmp((void*)left, (void*)right, 8ul) == 0;
+        return memcmp(left, right, 8ul) == 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualStringHandleBy(VidLib.no* compare, ATL.bu* left, ATL.bu* right) {
@@ -454,14 +454,14 @@ internal partial class Module1 {
     internal static unsafe bool IsLessWideChar(char* left, char* right) {
         // This orders by the two stored bytes, which need not match CompareWideChar's numeric
         // order for the same pair of characters.
-        return memcmp((void*)left, (void*)right, 2ul) < 0;
+        return memcmp(left, right, 2ul) < 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualWideChar(char* left, char* right) {
-        return memcmp((void*)left, (void*)right, 2ul) == 0;
+        return memcmp(left, right, 2ul) == 0;
     }
     internal static unsafe int CompareWideCharBytes(char* left, char* right) {
-        return memcmp((void*)left, (void*)right, 2ul);
+        return memcmp(left, right, 2ul);
     }
     internal static unsafe char* MedianWideCharBy(VidLib.da* compare, char* first, char* middle, char* last) {
         if (IsLessWideCharBy(compare, first, middle)) {
@@ -503,14 +503,14 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsLessNarrowChar(sbyte* left, sbyte* right) {
-        return memcmp((void*)left, (void*)right, 1ul) < 0;
+        return memcmp(left, right, 1ul) < 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualNarrowChar(sbyte* left, sbyte* right) {
-        return memcmp((void*)left, (void*)right, 1ul) == 0;
+        return memcmp(left, right, 1ul) == 0;
     }
     internal static unsafe int CompareNarrowCharBytes(sbyte* left, sbyte* right) {
-        return memcmp((void*)left, (void*)right, 1ul);
+        return memcmp(left, right, 1ul);
     }
     internal static unsafe sbyte* MedianNarrowCharBy(VidLib.cw* compare, sbyte* first, sbyte* middle, sbyte* last) {
         if (IsLessNarrowCharBy(compare, first, middle)) {
@@ -572,14 +572,14 @@ internal partial class Module1 {
     internal static unsafe bool IsLessInt(int* left, int* right) {
         // This orders by raw memory bytes, not by numeric value, so the order can differ from
         // CompareInt. Keep a sort and its later lookup on the same comparer.
-        return memcmp((void*)left, (void*)right, 4ul) < 0;
+        return memcmp(left, right, 4ul) < 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualInt(int* left, int* right) {
-        return memcmp((void*)left, (void*)right, 4ul) == 0;
+        return memcmp(left, right, 4ul) == 0;
     }
     internal static unsafe int CompareIntBytes(int* left, int* right) {
-        return memcmp((void*)left, (void*)right, 4ul);
+        return memcmp(left, right, 4ul);
     }
     internal static unsafe int* MedianIntBy(VidLib.cu* compare, int* first, int* middle, int* last) {
         if (IsLessIntBy(compare, first, middle)) {
@@ -749,7 +749,7 @@ internal partial class Module1 {
         return erm((byte*)item, 120u);
     }
     internal static unsafe int CompareNetInterface(VidLib.NetInterface* left, VidLib.NetInterface* right) {
-        return memcmp((void*)left, (void*)right, 120ul);
+        return memcmp(left, right, 120ul);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsLessNetInterfaceBy(VidLib.lv* compare, VidLib.NetInterface** left, VidLib.NetInterface** right) {
@@ -765,11 +765,11 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe int CompareNetInterfaceBy(VidLib.lv* compare, VidLib.NetInterface** left, VidLib.NetInterface** right) {
         VidLib.NetInterface* rightItem = *right;
-        return memcmp((void*)*left, (void*)rightItem, 120ul);
+        return memcmp(*left, rightItem, 120ul);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualNetInterface(VidLib.NetInterface* left, VidLib.NetInterface* right) {
-        return memcmp((void*)left, (void*)right, 120ul) == 0;
+        return memcmp(left, right, 120ul) == 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualNetInterfaceBy(VidLib.ls* compare, VidLib.NetInterface* left, VidLib.NetInterface* right) {
