@@ -233,10 +233,10 @@ internal partial class Module1
   internal static unsafe void dcw(ulong hparam, ulong lparam, CDynDialogItemEx* cdl)
   {
     // The control with id 15 is read as a button. The result is stored only when aip is non-null.
-    CButton* dtl = (CButton*) fcn((CWnd*) aio, 15);
+    CButton* button = (CButton*) fcn((CWnd*) aio, 15);
     if (aip == null)
       return;
-    *aip = dan(dtl);
+    *aip = dan(button);
   }
 
   internal static unsafe void ddc(iz* a) => ddf((ja*) a);
@@ -584,10 +584,10 @@ internal partial class Module1
     // 255.x.x.x is always rejected, and 0.x.x.x is rejected unless wantNet is set.
     if (i == 0U)
       return false;
-    uint num1 = i & (uint) byte.MaxValue;
-    if (num1 == (uint) byte.MaxValue)
+    uint firstOctet = i & byte.MaxValue;
+    if (firstOctet == byte.MaxValue)
       return false;
-    if (num1 == 0U && !wantNet)
+    if (firstOctet == 0U && !wantNet)
       return false;
     if (!wantPrivate)
     {
@@ -598,9 +598,9 @@ internal partial class Module1
         return false;
       // The private and loopback tests run only when wantPrivate is false. With wantPrivate set,
       // every address that passed the checks above is accepted.
-      if (num1 == 10U)
+      if (firstOctet == 10U)
         return false;
-      if (num1 == (uint) sbyte.MaxValue)
+      if (firstOctet == 127U)
         return false;
     }
     return true;
@@ -747,8 +747,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe std.bv* duq(std.bv* a, sbyte* _Ptr)
   {
-    ulong num = strlen(_Ptr);
-    return duq(a, _Ptr, num);
+    return duq(a, _Ptr, strlen(_Ptr));
   }
 
   /// <summary>

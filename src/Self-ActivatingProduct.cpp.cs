@@ -101,8 +101,7 @@ internal partial class Module1 {
     }
     internal static unsafe std.bx* AppendString(std.bx* target, char* _Ptr) {
         // _Ptr must be a terminated wide string, because the length comes from wcslen.
-        ulong length = wcslen(_Ptr);
-        return dud(target, _Ptr, length);
+        return dud(target, _Ptr, wcslen(_Ptr));
     }
     /// <summary>
     /// Empties the target first, so the result holds only the text from _Ptr rather than the old
@@ -665,11 +664,11 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe VidLib.VidEnableCrashHandler* EnterCrashHandler(VidLib.VidEnableCrashHandler* handler) {
         // The handler is returned unchanged so the call can be used inline.
-        buk = buk + 1;
+        buk++;
         return handler;
     }
     internal static unsafe void LeaveCrashHandler(VidLib.VidEnableCrashHandler* handler) {
-        buk = buk - 1;
+        buk--;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsValidNetMask(uint mask) {
@@ -764,8 +763,7 @@ internal partial class Module1 {
     /// through the dereferenced pointers.
     /// </summary>
     internal static unsafe int CompareNetInterfaceBy(VidLib.lv* compare, VidLib.NetInterface** left, VidLib.NetInterface** right) {
-        VidLib.NetInterface* rightItem = *right;
-        return memcmp(*left, rightItem, 120ul);
+        return memcmp(*left, *right, 120ul);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualNetInterface(VidLib.NetInterface* left, VidLib.NetInterface* right) {
