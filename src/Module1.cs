@@ -145,7 +145,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe int dac(CFont* a, tagLOGFONTW* lpLogFont) => fby((CGdiObject*) a, CreateFontIndirectW(lpLogFont));
+  internal static unsafe int dac(CFont* a, tagLOGFONTW* lpLogFont) => Attach((CGdiObject*) a, CreateFontIndirectW(lpLogFont));
 
   internal static unsafe void dah(CObject* a, CArchive* ar)
   {
@@ -226,17 +226,17 @@ internal partial class Module1
   {
     CDynDialogEx* cdynDialogExPtr = *dlg;
     if (cdynDialogExPtr != null)
-      fdo((CDialog*) cdynDialogExPtr, 2);
+      EndDialog((CDialog*) cdynDialogExPtr, 2);
     return dbv(dlg, timeout, 0L);
   }
 
   internal static unsafe void dcw(ulong hparam, ulong lparam, CDynDialogItemEx* cdl)
   {
     // The control with id 15 is read as a button. The result is stored only when aip is non-null.
-    CButton* button = (CButton*) fcn((CWnd*) aio, 15);
+    CButton* button = (CButton*) GetDlgItem((CWnd*) aio, 15);
     if (aip == null)
       return;
-    *aip = dan(button);
+    *aip = GetCheck(button);
   }
 
   internal static unsafe void ddc(iz* a) => ddf((ja*) a);
@@ -328,7 +328,7 @@ internal partial class Module1
   {
     // A short read throws CArchiveException with cause 3 (endOfFile). Callers therefore never see
     // partial data.
-    if (fcu(a, lpBuf, nCount) != nCount)
+    if (Read(a, lpBuf, nCount) != nCount)
       AfxThrowArchiveException(3, 0L);
   }
 
@@ -355,7 +355,7 @@ internal partial class Module1
     byte nPitchAndFamily,
     char* lpszFacename)
   {
-    return fby((CGdiObject*) a, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, (uint) bItalic, (uint) bUnderline, (uint) cStrikeOut, (uint) nCharSet, (uint) nOutPrecision, (uint) nClipPrecision, (uint) nQuality, (uint) nPitchAndFamily, lpszFacename));
+    return Attach((CGdiObject*) a, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, (uint) bItalic, (uint) bUnderline, (uint) cStrikeOut, (uint) nCharSet, (uint) nOutPrecision, (uint) nClipPrecision, (uint) nQuality, (uint) nPitchAndFamily, lpszFacename));
   }
 
   internal static int AfxCrtErrorCheck(int error)
@@ -653,8 +653,8 @@ internal partial class Module1
   /// </summary>
   internal static unsafe std.bx* dtf(std.bx* a, std.bx* _Right)
   {
-    dul(a, false, 0UL);
-    dud(a, _Right, 0UL, ulong.MaxValue);
+    _Tidy(a, false, 0UL);
+    append(a, _Right, 0UL, ulong.MaxValue);
     return a;
   }
 
@@ -665,7 +665,7 @@ internal partial class Module1
   internal static unsafe bool dth(std.bv* _Left, sbyte* _Right) => !dtk(_Left, _Right);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dtk(std.bv* _Left, sbyte* _Right) => dtr(_Left, _Right) == 0;
+  internal static unsafe bool dtk(std.bv* _Left, sbyte* _Right) => compare(_Left, _Right) == 0;
 
   internal static unsafe void dtn(NetInterface* pointer) => dtp(pointer, 0U);
 
@@ -723,7 +723,7 @@ internal partial class Module1
 
   internal static unsafe std.bv* duj(std.bv* a)
   {
-    duv(a, false, 0UL);
+    _Tidy(a, false, 0UL);
     return a;
   }
 
@@ -734,9 +734,9 @@ internal partial class Module1
 
   internal static unsafe char* duk(char* _First1, char* _First2, ulong _Count) => wmemcpy(_First1, _First2, _Count);
 
-  internal static unsafe void dum(std.bx* a) => dul(a, true, 0UL);
+  internal static unsafe void dum(std.bx* a) => _Tidy(a, true, 0UL);
 
-  internal static unsafe void dun(std.bv* a) => duv(a, true, 0UL);
+  internal static unsafe void dun(std.bv* a) => _Tidy(a, true, 0UL);
 
   internal static unsafe sbyte* dut(std.bz* a, ulong _Count) => dus(_Count, 0L);
 
@@ -756,7 +756,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe std.bv* duj(std.bv* a, sbyte* _Ptr)
   {
-    duv(a, false, 0UL);
+    _Tidy(a, false, 0UL);
     duq(a, _Ptr);
     return a;
   }
@@ -770,7 +770,7 @@ internal partial class Module1
   internal static unsafe void dvl(NP16License.ApplicationCode* a) => fcq((ATL.bu*) a);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool dvx(ATL.bu* str1, ATL.bu* str2) => feb(str1, fco((ATL.bw*) str2)) == 0;
+  internal static unsafe bool dvx(ATL.bu* str1, ATL.bu* str2) => Compare(str1, GetString((ATL.bw*) str2)) == 0;
 
   /// <summary>
   /// Only the pointer slot is cleared. The NpLicenseSystem it referred to is left as it is.

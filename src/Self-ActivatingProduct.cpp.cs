@@ -101,14 +101,14 @@ internal partial class Module1 {
     }
     internal static unsafe std.bx* AppendString(std.bx* target, char* _Ptr) {
         // _Ptr must be a terminated wide string, because the length comes from wcslen.
-        return dud(target, _Ptr, wcslen(_Ptr));
+        return append(target, _Ptr, wcslen(_Ptr));
     }
     /// <summary>
     /// Empties the target first, so the result holds only the text from _Ptr rather than the old
     /// contents followed by it.
     /// </summary>
     internal static unsafe std.bx* AssignString(std.bx* target, char* _Ptr) {
-        dul(target, false, 0ul);
+        _Tidy(target, false, 0ul);
         AppendString(target, _Ptr);
         return target;
     }
@@ -623,7 +623,7 @@ internal partial class Module1 {
     internal static unsafe int ValidateDestinationLength(char* pszDest, ulong cchDest, ulong* pcchDestLength, ulong cchMax) {
         int result = ValidateDestination(pszDest, cchDest, cchMax);
         if (result >= 0) {
-            result = erd(pszDest, cchDest, pcchDestLength);
+            result = StringLengthWorkerW(pszDest, cchDest, pcchDestLength);
         } else {
             *pcchDestLength = 0ul;
         }
@@ -646,10 +646,10 @@ internal partial class Module1 {
         int result;
         if ((dwFlags & 256u) != 0u) {
             result = ValidateDestinationEx(pszDest, cchDest, cchMax, dwFlags);
-            // A zero-sized buffer skips erd entirely and reports length 0. pcchDestLength must be
-            // writable on every path, including failure.
+            // A zero-sized buffer skips StringLengthWorkerW entirely and reports length 0.
+            // pcchDestLength must be writable on every path, including failure.
             if (result >= 0 && cchDest != 0ul) {
-                result = erd(pszDest, cchDest, pcchDestLength);
+                result = StringLengthWorkerW(pszDest, cchDest, pcchDestLength);
             } else {
                 *pcchDestLength = 0ul;
             }
@@ -721,24 +721,24 @@ internal partial class Module1 {
     /// closes with result 12.
     /// </summary>
     internal static unsafe void OnDialogResult12(ulong hparam, ulong lparam, VidLib.CDynDialogItemEx* dlg) {
-        fdo((CDialog*)ccn, 12);
+        EndDialog((CDialog*)ccn, 12);
     }
     /// <summary>
     /// Same as above, but with result 13.
     /// </summary>
     internal static unsafe void OnDialogResult13(ulong hparam, ulong lparam, VidLib.CDynDialogItemEx* dlg) {
-        fdo((CDialog*)ccn, 13);
+        EndDialog((CDialog*)ccn, 13);
     }
     /// <summary>
     /// Same as above, but with result 14.
     /// </summary>
     internal static unsafe void OnDialogResult14(ulong hparam, ulong lparam, VidLib.CDynDialogItemEx* dlg) {
-        fdo((CDialog*)ccn, 14);
+        EndDialog((CDialog*)ccn, 14);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool StringEquals(ATL.bu* str1, char* psz2) {
-        // feb reports equality as 0. Any other value means the strings differ.
-        return feb(str1, psz2) == 0;
+        // Compare reports equality as 0. Any other value means the strings differ.
+        return Compare(str1, psz2) == 0;
     }
     /// <summary>
     /// Hashes the same 120 bytes that CompareNetInterface and IsEqualNetInterface compare. Records

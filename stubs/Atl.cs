@@ -35,7 +35,7 @@ internal partial class Module1
   /// <summary>
   /// Ordinal compare of the string's text with psz: below 0, 0 or above 0.
   /// </summary>
-  internal static unsafe int feb(ATL.bu* a, char* psz) => Math.Sign(MemoryMarshal.CreateReadOnlySpanFromNullTerminated(fco(&a->str)).SequenceCompareTo(MemoryMarshal.CreateReadOnlySpanFromNullTerminated(psz)));
+  internal static unsafe int Compare(ATL.bu* a, char* psz) => Math.Sign(MemoryMarshal.CreateReadOnlySpanFromNullTerminated(GetString(&a->str)).SequenceCompareTo(MemoryMarshal.CreateReadOnlySpanFromNullTerminated(psz)));
 
-  internal static unsafe char* fco(ATL.bw* a) => a->text != null ? a->text : emptyText;
+  internal static unsafe char* GetString(ATL.bw* a) => a->text != null ? a->text : emptyText;
 }

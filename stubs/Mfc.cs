@@ -92,7 +92,7 @@ internal partial class Module1
   /// <summary>
   /// Attaches the handle: 0 for null, else 1.
   /// </summary>
-  internal static unsafe int fby(CGdiObject* a, void* hObject)
+  internal static unsafe int Attach(CGdiObject* a, void* hObject)
   {
     if (hObject == null)
       return 0;
@@ -103,7 +103,7 @@ internal partial class Module1
   /// <summary>
   /// The child window with that control id, wrapped in a new CWnd, or null.
   /// </summary>
-  internal static unsafe CWnd* fcn(CWnd* a, int nID)
+  internal static unsafe CWnd* GetDlgItem(CWnd* a, int nID)
   {
     for (HWND__* child = a->m_hWnd != null ? a->m_hWnd->firstChild : null; child != null; child = child->nextSibling)
     {
@@ -116,12 +116,12 @@ internal partial class Module1
     return null;
   }
 
-  internal static unsafe int dan(CButton* a) => a->wnd.m_hWnd->checkState;
+  internal static unsafe int GetCheck(CButton* a) => a->wnd.m_hWnd->checkState;
 
   /// <summary>
   /// Ends the dialog with result nResult; its window is destroyed.
   /// </summary>
-  internal static unsafe void fdo(CDialog* a, int nResult)
+  internal static unsafe void EndDialog(CDialog* a, int nResult)
   {
     a->m_nModalResult = nResult;
     free(a->wnd.m_hWnd);
@@ -143,7 +143,7 @@ internal partial class Module1
   /// <summary>
   /// Copies up to nMax of the bytes that remain and returns how many it copied.
   /// </summary>
-  internal static unsafe uint fcu(CArchive* a, void* lpBuf, uint nMax)
+  internal static unsafe uint Read(CArchive* a, void* lpBuf, uint nMax)
   {
     uint n = (uint) Math.Min(nMax, a->m_lpBufMax - a->m_lpBufCur);
     memcpy(lpBuf, a->m_lpBufCur, n);

@@ -31,9 +31,9 @@ internal partial class Module1
   /// Makes the string empty. Its text is freed only when the string was built; otherwise it is taken as
   /// never having held any.
   /// </summary>
-  internal static unsafe void dul(std.bx* a, bool built, ulong newSize) => tidy(&a->text, &a->size, built);
+  internal static unsafe void _Tidy(std.bx* a, bool built, ulong newSize) => tidy(&a->text, &a->size, built);
 
-  internal static unsafe void duv(std.bv* a, bool built, ulong newSize) => tidy(&a->text, &a->size, built);
+  internal static unsafe void _Tidy(std.bv* a, bool built, ulong newSize) => tidy(&a->text, &a->size, built);
 
   private static unsafe void tidy<T>(T** text, ulong* size, bool built) where T : unmanaged
   {
@@ -46,21 +46,21 @@ internal partial class Module1
   /// <summary>
   /// Appends count characters of right from pos, or as many as it holds.
   /// </summary>
-  internal static unsafe std.bx* dud(std.bx* a, std.bx* right, ulong pos, ulong count) => dud(a, right->text + pos, Math.Min(count, right->size - pos));
+  internal static unsafe std.bx* append(std.bx* a, std.bx* right, ulong pos, ulong count) => append(a, right->text + pos, Math.Min(count, right->size - pos));
 
-  internal static unsafe std.bx* dud(std.bx* a, char* ptr, ulong count)
+  internal static unsafe std.bx* append(std.bx* a, char* ptr, ulong count)
   {
-    append(&a->text, &a->size, ptr, count);
+    appendText(&a->text, &a->size, ptr, count);
     return a;
   }
 
   internal static unsafe std.bv* duq(std.bv* a, sbyte* ptr, ulong count)
   {
-    append(&a->text, &a->size, ptr, count);
+    appendText(&a->text, &a->size, ptr, count);
     return a;
   }
 
-  private static unsafe void append<T>(T** text, ulong* size, T* ptr, ulong count) where T : unmanaged
+  private static unsafe void appendText<T>(T** text, ulong* size, T* ptr, ulong count) where T : unmanaged
   {
     T* joined = (T*) malloc((*size + count + 1UL) * (ulong) sizeof(T));
     memcpy(joined, *text, *size * (ulong) sizeof(T));
@@ -74,7 +74,7 @@ internal partial class Module1
   /// <summary>
   /// Ordinal compare of the string with a terminated text: below 0, 0 or above 0.
   /// </summary>
-  internal static unsafe int dtr(std.bv* a, sbyte* ptr)
+  internal static unsafe int compare(std.bv* a, sbyte* ptr)
   {
     ulong n = strlen(ptr);
     int order = memcmp(a->text, ptr, Math.Min(a->size, n));

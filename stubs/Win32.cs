@@ -85,7 +85,7 @@ internal partial class Module1
   /// strsafe's length worker: the length before the terminator, or 0x80070057 and length 0 when none
   /// lies within cchMax characters.
   /// </summary>
-  internal static unsafe int erd(char* psz, ulong cchMax, ulong* pcchLength)
+  internal static unsafe int StringLengthWorkerW(char* psz, ulong cchMax, ulong* pcchLength)
   {
     ulong length = 0UL;
     while (length < cchMax && psz[length] != '\0')
