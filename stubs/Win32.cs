@@ -91,6 +91,6 @@ internal partial class Module1
     while (length < cchMax && psz[length] != '\0')
       length++;
     *pcchLength = length < cchMax ? length : 0UL;
-    return length < cchMax ? 0 : unchecked((int) 0x80070057);
+    return length < cchMax ? 0 : InvalidArgument;
   }
 }
