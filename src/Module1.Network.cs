@@ -47,7 +47,7 @@ internal partial class Module1
       foreach (IPAddress address in Dns.GetHostAddresses(Dns.GetHostName()))
       {
         if (address.AddressFamily == AddressFamily.InterNetwork)
-          addInterface(result, 1U, address, IPAddress.Any);
+          addInterface(result, (uint) NetworkInterfaceType.Unknown, address, IPAddress.Any);
       }
     }
     catch (SocketException)

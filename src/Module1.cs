@@ -1,3 +1,4 @@
+using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
@@ -618,31 +619,31 @@ internal partial class Module1
   {
     // The cases are the standard SNMP interface type numbers. Type 1 maps to Unknown, and any
     // number not listed here becomes Other.
-    switch (newType)
+    switch ((NetworkInterfaceType) newType)
     {
-      case 1:
-        *(IpType*) a = IpType.Unknown;
+      case NetworkInterfaceType.Unknown:
+        a->Type = IpType.Unknown;
         break;
-      case 6:
-        *(IpType*) a = IpType.Ethernet;
+      case NetworkInterfaceType.Ethernet:
+        a->Type = IpType.Ethernet;
         break;
-      case 9:
-        *(IpType*) a = IpType.TokenRing;
+      case NetworkInterfaceType.TokenRing:
+        a->Type = IpType.TokenRing;
         break;
-      case 15:
-        *(IpType*) a = IpType.Fddi;
+      case NetworkInterfaceType.Fddi:
+        a->Type = IpType.Fddi;
         break;
-      case 23:
-        *(IpType*) a = IpType.Ppp;
+      case NetworkInterfaceType.Ppp:
+        a->Type = IpType.Ppp;
         break;
-      case 24:
-        *(IpType*) a = IpType.Loopback;
+      case NetworkInterfaceType.Loopback:
+        a->Type = IpType.Loopback;
         break;
-      case 28:
-        *(IpType*) a = IpType.Slip;
+      case NetworkInterfaceType.Slip:
+        a->Type = IpType.Slip;
         break;
       default:
-        *(IpType*) a = IpType.Other;
+        a->Type = IpType.Other;
         break;
     }
   }
