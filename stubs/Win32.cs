@@ -33,7 +33,7 @@ internal partial class Module1
   /// <summary>
   /// The class that SetPriorityClass was last asked for.
   /// </summary>
-  internal static uint priorityClass;
+  internal static uint requestedPriorityClass;
 
   private static readonly uint[] priorityClasses = { 0x20U, 0x40U, 0x80U, 0x100U, 0x4000U, 0x8000U, 0x100000U, 0x200000U };
 
@@ -46,7 +46,7 @@ internal partial class Module1
 
   internal static unsafe int SetPriorityClass(void* hProcess, uint dwPriorityClass)
   {
-    priorityClass = dwPriorityClass;
+    requestedPriorityClass = dwPriorityClass;
     return Array.IndexOf(priorityClasses, dwPriorityClass) >= 0 ? 1 : 0;
   }
 

@@ -112,9 +112,9 @@ public unsafe class RuntimeTests
 
     Module1.aaz = false;
     Module1.cwd(0UL, 0UL, null);
-    Assert.Equal(0x80U, Module1.priorityClass);
+    Assert.Equal(0x80U, Module1.requestedPriorityClass);
     Module1.cwd(0UL, 0UL, null);
-    Assert.Equal(0x20U, Module1.priorityClass);
+    Assert.Equal(0x20U, Module1.requestedPriorityClass);
     Assert.False(Module1.aaz);
 
     CRuntimeClass* runtimeClass = Module1.dbp();
