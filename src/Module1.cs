@@ -356,7 +356,7 @@ internal partial class Module1
     byte nPitchAndFamily,
     char* lpszFacename)
   {
-    return Attach((CGdiObject*) a, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, (uint) bItalic, (uint) bUnderline, (uint) cStrikeOut, (uint) nCharSet, (uint) nOutPrecision, (uint) nClipPrecision, (uint) nQuality, (uint) nPitchAndFamily, lpszFacename));
+    return Attach((CGdiObject*) a, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
   }
 
   internal static int AfxCrtErrorCheck(int error)
